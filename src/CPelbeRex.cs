@@ -114,4 +114,16 @@ namespace PelbeRex
         public string Code { get; set; }
         public string Description { get; set; }
     }
+
+    public class Carrier
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+    }
+
+    public class Location
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+    }
 }
